@@ -1,0 +1,86 @@
+using Rg.Plugins.Popup.Services;
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Milelin.model;
+using Rg.Plugins.Popup.Pages;
+namespace Milelin
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class MainContent : ContentPage
+    {
+        public MainContent()
+        {
+           
+            InitializeComponent();
+
+          
+            GetJSON();
+        }
+
+        protected void Menu_ItemClicked(object sender, EventArgs e)
+        {
+            PopupNavigation.Instance.PushAsync(new PopupPage(), true);
+        }
+
+        public void GetJSON()
+        {
+            show_data show_Data = new show_data();
+
+            
+           
+               
+                // Counting from 1 makes odd positions the left card and even positions the right
+                // card. For example, items 1 and 2 form the first row and items 3 and 4 the
+                // second.
+                int listcount = 1;
+                data data = new data();
+                data data1 = new data();
+                foreach (var tdata in tdata.totaldata.data)
+                {
+                    if (listcount % 2 == 0)
+                    {
+                        data1 = tdata;
+                        
+
+                        // A row is added only when its right-hand item arrives, so each row pairs
+                        // the held left item with the current one.
+                        DataPair Dp = new DataPair(data,data1);
+
+                        show_Data.Section.Add(Dp);
+
+                    }
+                    else
+                    {
+                        data = tdata;
+                        
+                    }
+                    listcount++;
+                }
+            BindingContext = show_Data;
+            // The indicator shares the grid with the list and is hidden only once the rows are
+            // bound.
+            ProgressLoader.IsVisible = false;
+        }
+        public void ItemClicked(object sender, EventArgs e)
+        {
+            var artical = (sender as ImageButton).CommandParameter.ToString();
+
+            Navigation.PushAsync( new ArticalesPage(artical));
+        }
+        public void ItemClicked1(object sender, EventArgs e)
+        {
+            var artical = (sender as ImageButton).CommandParameter.ToString();
+
+            Navigation.PushAsync(new ArticalesPage(artical));
+        }
+        public void listviewContacts_ItemSelected(object sender, SelectedItemChangedEventArgs e)
+        {
+            DataPair dp = e.SelectedItem as DataPair;
+
+            // This opens the left card's chapter only.
+            Navigation.PushAsync(new ArticalesPage(dp.Item1.postid));
+
+        }
+    }
+}
