@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+namespace Milelin.model
+{
+    public class ArtclesList
+    {
+        public List<Articles> data { get; set; }
+    }
+}

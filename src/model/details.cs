@@ -1,0 +1,7 @@
+namespace Milelin.model
+{
+    public class details
+    {
+        public string content { get; set; }
+    }
+}

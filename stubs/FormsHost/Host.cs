@@ -1,0 +1,95 @@
+// Stand-in for the phone platform that starts the app: it shows the shown page as text, numbers what can
+// be tapped, and reads commands: a number taps, b goes back, q or the end of input quits.
+using System.Text;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace FormsHost
+{
+    public static class Host
+    {
+        static readonly List<Action> taps = new List<Action>();
+
+        public static void Main()
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            Init();
+            var app = new Milelin.App();
+            app.SendStart();
+            Show();
+            string line;
+            while ((line = Console.ReadLine()) != null && line != "q")
+            {
+                if (line == "b" && PopupNavigation.Instance.PopupStack.Count > 0) PopupNavigation.Instance.PopAsync();
+                else if (line == "b") app.MainPage.Navigation.PopAsync();
+                else if (int.TryParse(line, out int number) && number >= 1 && number <= taps.Count) taps[number - 1]();
+                else Console.WriteLine($"nothing numbered {line}");
+                Show();
+            }
+        }
+
+        public static void Init()
+        {
+            Device.PlatformServices = new PlatformServices();
+            DependencyService.Register<ISystemResourcesProvider, SystemResources>();
+            MessagingCenter.Subscribe<Page, AlertArguments>(typeof(Host), Page.AlertSignalName, (page, alert) =>
+            {
+                Console.WriteLine($"! {alert.Title}: {alert.Message} [{alert.Cancel}]");
+                alert.SetResult(false);
+            });
+        }
+
+        public static Page ShownPage()
+        {
+            var page = (Page)PopupNavigation.Instance.PopupStack.LastOrDefault() ?? Application.Current.MainPage.Navigation.NavigationStack.Last();
+            // A page holds its alerts until a platform shows it.
+            page.IsPlatformEnabled = true;
+            return page;
+        }
+
+        // Waits, a few seconds at most, until the shown page has no loader running.
+        public static Page WaitLoaded()
+        {
+            for (int i = 0; i < 100 && Loading(ShownPage()); i++) Thread.Sleep(100);
+            return ShownPage();
+        }
+
+        static bool Loading(Element element) =>
+            element is ActivityIndicator { IsVisible: true } || ((IElementController)element).LogicalChildren.Any(Loading);
+
+        // Prints the shown page and returns its taps, in their numbers' order.
+        public static List<Action> Show()
+        {
+            var page = WaitLoaded();
+            taps.Clear();
+            Console.WriteLine($"== {page.Title} ({page.GetType().Name})");
+            foreach (var item in page.ToolbarItems) Tap($"toolbar {item.Text}", ((IMenuItemController)item).Activate);
+            Walk(page);
+            return taps;
+        }
+
+        static void Walk(Element element)
+        {
+            if (element is ActivityIndicator { IsVisible: true }) Console.WriteLine("(loading)");
+            if (element is Label label) Console.WriteLine(label.Text);
+            if (element is ImageButton button) Tap($"image {button.Source}", button.SendClicked);
+            if (element is ListView list)
+                for (int i = 0; i < list.TemplatedItems.Count; i++)
+                {
+                    var cell = list.TemplatedItems[i];
+                    int row = i;
+                    if (list.SelectionMode != ListViewSelectionMode.None) Tap("row", () => list.NotifyRowTapped(row, cell));
+                    Walk(cell);
+                }
+            else
+                foreach (var child in ((IElementController)element).LogicalChildren) Walk(child);
+        }
+
+        static void Tap(string text, Action action)
+        {
+            taps.Add(action);
+            Console.WriteLine($"[{taps.Count}] {text}");
+        }
+    }
+}
