@@ -22,15 +22,24 @@ namespace Milelin
             if (NetworkCheck.IsInternet())
             {
                 HttpClient client = new HttpClient();
-                var response = await client.GetAsync("http://www.articles.example/book_app/getArt.php?d=" + id);
-                string result = await response.Content.ReadAsStringAsync();
-                ArtclesList artclelist = new ArtclesList();
-                if (!result.Equals(""))
+                try
                 {
-                    artclelist = Newtonsoft.Json.JsonConvert.DeserializeObject<ArtclesList>(result);
-                }
+                    var response = await client.GetAsync("http://www.articles.example/book_app/getArt.php?d=" + id);
+                    response.EnsureSuccessStatusCode();
+                    string result = await response.Content.ReadAsStringAsync();
+                    ArtclesList artclelist = new ArtclesList();
+                    if (!result.Equals(""))
+                    {
+                        artclelist = Newtonsoft.Json.JsonConvert.DeserializeObject<ArtclesList>(result);
+                    }
 
-                listviewArticles.ItemsSource = artclelist.data;
+                    listviewArticles.ItemsSource = artclelist.data;
+                }
+                catch (Exception ex)
+                {
+                    await DisplayAlert("JSONParsing", ex.Message, "Ok");
+                }
+                client.Dispose();
 
             }
             else
@@ -41,10 +50,10 @@ namespace Milelin
 
             ProgressLoader.IsVisible = false;
         }
-        public void listviewContacts_ItemSelected(object sender, SelectedItemChangedEventArgs e)
+        public void listviewContacts_ItemSelected(object sender, ItemTappedEventArgs e)
         {
 
-            Articles contact = e.SelectedItem as Articles;
+            Articles contact = e.Item as Articles;
 
            Navigation.PushAsync(new ArticlesDetails(contact.id));
         }

@@ -1,5 +1,6 @@
 using Milelin.model;
 using System;
+using System.Linq;
 using System.Net.Http;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -23,15 +24,24 @@ namespace Milelin
             if (NetworkCheck.IsInternet())
             {
                 HttpClient client = new HttpClient();
-                var response = await client.GetAsync("http://www.articles.example/book_app/getArtByID.php?pid=" + id);
-                string result = await response.Content.ReadAsStringAsync();
-                detailslist artclelist = new detailslist();
-                if (!result.Equals(""))
+                try
                 {
-                    artclelist = Newtonsoft.Json.JsonConvert.DeserializeObject<detailslist>(result);
-                }
+                    var response = await client.GetAsync("http://www.articles.example/book_app/getArtByID.php?pid=" + id);
+                    response.EnsureSuccessStatusCode();
+                    string result = await response.Content.ReadAsStringAsync();
+                    detailslist artclelist = new detailslist();
+                    if (!result.Equals(""))
+                    {
+                        artclelist = Newtonsoft.Json.JsonConvert.DeserializeObject<detailslist>(result);
+                    }
 
-                hcontent.Text = artclelist.details[0].content;
+                    hcontent.Text = artclelist.details?.FirstOrDefault()?.content;
+                }
+                catch (Exception ex)
+                {
+                    await DisplayAlert("JSONParsing", ex.Message, "Ok");
+                }
+                client.Dispose();
 
             }
             else

@@ -43,8 +43,8 @@ namespace Milelin
                         data1 = tdata;
                         
 
-                        // A row is added only when its right-hand item arrives, so each row pairs
-                        // the held left item with the current one.
+                        // A row is added when its right-hand item arrives, so each row pairs the
+                        // held left item with the current one.
                         DataPair Dp = new DataPair(data,data1);
 
                         show_Data.Section.Add(Dp);
@@ -56,6 +56,11 @@ namespace Milelin
                         
                     }
                     listcount++;
+                }
+                // A last left item with no right-hand item gets a row of its own.
+                if (listcount % 2 == 0)
+                {
+                    show_Data.Section.Add(new DataPair(data, null));
                 }
             BindingContext = show_Data;
             // The indicator shares the grid with the list and is hidden only once the rows are

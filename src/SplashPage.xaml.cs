@@ -18,13 +18,22 @@ namespace Milelin
             if (NetworkCheck.IsInternet())
             {
                 HttpClient client = new HttpClient();
-                var response = await client.GetAsync("http://www.articles.example/book_app/getCat.php");
-                string result = await response.Content.ReadAsStringAsync();
-                tdata.totaldata = Newtonsoft.Json.JsonConvert.DeserializeObject<datalist>(result);
+                try
+                {
+                    var response = await client.GetAsync("http://www.articles.example/book_app/getCat.php");
+                    response.EnsureSuccessStatusCode();
+                    string result = await response.Content.ReadAsStringAsync();
+                    tdata.totaldata = Newtonsoft.Json.JsonConvert.DeserializeObject<datalist>(result);
 
-                // MainContent takes the splash's place, so back from it leaves the app.
-                Navigation.InsertPageBefore(new MainContent(), this);
-                await Navigation.PopAsync();
+                    // MainContent takes the splash's place, so back from it leaves the app.
+                    Navigation.InsertPageBefore(new MainContent(), this);
+                    await Navigation.PopAsync();
+                }
+                catch (Exception ex)
+                {
+                    await DisplayAlert("JSONParsing", ex.Message, "Ok");
+                }
+                client.Dispose();
             }
             else
             {

@@ -26,6 +26,20 @@ public class AppTests
         return Host.Show();
     }
 
+    // Opens a page while the server can't be reached; returns it once loaded, with what the host printed.
+    static (Page, string) Unreachable(Func<Page> open)
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:1");
+        Application.Current.MainPage.Navigation.PushAsync(open());
+        var page = Host.WaitLoaded();
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:18089");
+        return (page, output.ToString());
+    }
+
+    static bool Loading(Page page) => page.FindByName<ActivityIndicator>("ProgressLoader").IsVisible;
+
     static IEnumerable<string> Titles(Page page) =>
         page.FindByName<ListView>("listviewArticles").TemplatedItems.Select(cell => ((Articles)cell.BindingContext).post_title);
 
@@ -39,6 +53,15 @@ public class AppTests
         var rows = ((show_data)page.BindingContext).Section;
         Assert.Equal(new[] { "1", "3" }, rows.Select(row => row.Item1.postid));
         Assert.Equal(new[] { "2", "4" }, rows.Select(row => row.Item2.postid));
+
+        tdata.totaldata.data.RemoveAt(3);
+        rows = ((show_data)new MainContent().BindingContext).Section;
+        Assert.Equal(new[] { "1", "3" }, rows.Select(row => row.Item1.postid));
+
+        var (splash, output) = Unreachable(() => new SplashPage());
+        Assert.IsType<SplashPage>(splash);
+        Assert.Contains("! JSONParsing: ", output);
+        Assert.False(Loading(splash));
     }
 
     [Fact]
@@ -50,6 +73,10 @@ public class AppTests
         Application.Current.MainPage.Navigation.PopAsync();
         taps[4]();
         Assert.Empty(Titles(Host.WaitLoaded()));
+
+        var (page, output) = Unreachable(() => new ArticalesPage("1"));
+        Assert.Contains("! JSONParsing: ", output);
+        Assert.False(Loading(page));
     }
 
     [Fact]
@@ -58,6 +85,15 @@ public class AppTests
         Start()[3]();
         Host.Show()[1]();
         Assert.Equal("<p>A memo names its sender and date.</p>", Host.WaitLoaded().FindByName<HtmlLabel>("hcontent").Text);
+        Application.Current.MainPage.Navigation.PopAsync();
+        Host.Show()[1]();
+        Assert.IsType<ArticlesDetails>(Host.ShownPage());
+
+        Application.Current.MainPage.Navigation.PushAsync(new ArticlesDetails("99"));
+        Assert.False(Loading(Host.WaitLoaded()));
+        var (page, output) = Unreachable(() => new ArticlesDetails("31"));
+        Assert.Contains("! JSONParsing: ", output);
+        Assert.False(Loading(page));
     }
 
     [Fact]

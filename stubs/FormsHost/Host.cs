@@ -71,7 +71,8 @@ namespace FormsHost
 
         static void Walk(Element element)
         {
-            if (element is ActivityIndicator { IsVisible: true }) Console.WriteLine("(loading)");
+            if (element is VisualElement { IsVisible: false }) return;
+            if (element is ActivityIndicator) Console.WriteLine("(loading)");
             if (element is Label label) Console.WriteLine(label.Text);
             if (element is ImageButton button) Tap($"image {button.Source}", button.SendClicked);
             if (element is ListView list)
