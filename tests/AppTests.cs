@@ -22,6 +22,7 @@ public class AppTests
     // Starts the app and returns the main screen's taps: the "i" item, then each row's left and right card.
     static List<Action> Start()
     {
+        SynchronizationContext.SetSynchronizationContext(Host.MainThread);
         new App().SendStart();
         return Host.Show();
     }

@@ -1,5 +1,6 @@
 // Stand-in for the phone platform that starts the app: it shows the shown page as text, numbers what can
 // be tapped, and reads commands: a number taps, b goes back, q or the end of input quits.
+using System.Collections.Concurrent;
 using System.Text;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
@@ -10,11 +11,21 @@ namespace FormsHost
     public static class Host
     {
         static readonly List<Action> taps = new List<Action>();
+        static readonly BlockingCollection<Action> posted = new BlockingCollection<Action>();
+
+        // The app's main thread: what its awaits post here runs while the host waits for the shown page.
+        public static readonly SynchronizationContext MainThread = new PostedContext();
+
+        class PostedContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) => posted.Add(() => d(state));
+        }
 
         public static void Main()
         {
             Console.OutputEncoding = Encoding.UTF8;
             Init();
+            SynchronizationContext.SetSynchronizationContext(MainThread);
             var app = new Milelin.App();
             app.SendStart();
             Show();
@@ -48,10 +59,10 @@ namespace FormsHost
             return page;
         }
 
-        // Waits, a few seconds at most, until the shown page has no loader running.
+        // Runs what the app posted, waiting ten seconds at most for more while the shown page has a loader running.
         public static Page WaitLoaded()
         {
-            for (int i = 0; i < 100 && Loading(ShownPage()); i++) Thread.Sleep(100);
+            while (posted.TryTake(out var action, Loading(ShownPage()) ? 10000 : 0)) action();
             return ShownPage();
         }
 
