@@ -16,8 +16,10 @@ public class AppTests
     {
         Host.Init();
         BookServer.Server.Start("18089");
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:18089");
+        HttpClient.DefaultProxy = Server;
     }
+
+    static readonly WebProxy Server = new WebProxy("http://127.0.0.1:18089");
 
     // Starts the app and returns the main screen's taps: the "i" item, then each row's left and right card.
     static List<Action> Start()
@@ -27,19 +29,19 @@ public class AppTests
         return Host.Show();
     }
 
-    // Opens a page while the server can't be reached; returns it once loaded, with what the host printed.
-    static (Page, string) Unreachable(Func<Page> open)
+    // Opens a page while the server can't be reached, checks that it alerts and hides its loader, and returns it.
+    static Page Unreachable(Func<Page> open)
     {
         var output = new StringWriter();
         Console.SetOut(output);
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:1");
         Application.Current.MainPage.Navigation.PushAsync(open());
         var page = Host.WaitLoaded();
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:18089");
-        return (page, output.ToString());
+        HttpClient.DefaultProxy = Server;
+        Assert.Contains("! JSONParsing: ", output.ToString());
+        Assert.False(Host.Loading(page));
+        return page;
     }
-
-    static bool Loading(Page page) => page.FindByName<ActivityIndicator>("ProgressLoader").IsVisible;
 
     static IEnumerable<string> Titles(Page page) =>
         page.FindByName<ListView>("listviewArticles").TemplatedItems.Select(cell => ((Articles)cell.BindingContext).post_title);
@@ -59,10 +61,7 @@ public class AppTests
         rows = ((show_data)new MainContent().BindingContext).Section;
         Assert.Equal(new[] { "1", "3" }, rows.Select(row => row.Item1.postid));
 
-        var (splash, output) = Unreachable(() => new SplashPage());
-        Assert.IsType<SplashPage>(splash);
-        Assert.Contains("! JSONParsing: ", output);
-        Assert.False(Loading(splash));
+        Assert.IsType<SplashPage>(Unreachable(() => new SplashPage()));
     }
 
     [Fact]
@@ -75,9 +74,7 @@ public class AppTests
         taps[4]();
         Assert.Empty(Titles(Host.WaitLoaded()));
 
-        var (page, output) = Unreachable(() => new ArticalesPage("1"));
-        Assert.Contains("! JSONParsing: ", output);
-        Assert.False(Loading(page));
+        Unreachable(() => new ArticalesPage("1"));
     }
 
     [Fact]
@@ -91,10 +88,8 @@ public class AppTests
         Assert.IsType<ArticlesDetails>(Host.ShownPage());
 
         Application.Current.MainPage.Navigation.PushAsync(new ArticlesDetails("99"));
-        Assert.False(Loading(Host.WaitLoaded()));
-        var (page, output) = Unreachable(() => new ArticlesDetails("31"));
-        Assert.Contains("! JSONParsing: ", output);
-        Assert.False(Loading(page));
+        Assert.False(Host.Loading(Host.WaitLoaded()));
+        Unreachable(() => new ArticlesDetails("31"));
     }
 
     [Fact]

@@ -66,7 +66,7 @@ namespace FormsHost
             return ShownPage();
         }
 
-        static bool Loading(Element element) =>
+        public static bool Loading(Element element) =>
             element is ActivityIndicator { IsVisible: true } || ((IElementController)element).LogicalChildren.Any(Loading);
 
         // Prints the shown page and returns its taps, in their numbers' order.
