@@ -1,4 +1,3 @@
-using Milelin;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace Milelin
@@ -14,7 +13,7 @@ namespace Milelin
                 return;
             }
 
-            MainPage = new NavigationPage((new SplashPage()));
+            MainPage = new NavigationPage(new SplashPage());
         }
 
 		protected override void OnStart()
