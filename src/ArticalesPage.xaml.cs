@@ -53,9 +53,9 @@ namespace Milelin
         public void listviewContacts_ItemSelected(object sender, ItemTappedEventArgs e)
         {
 
-            Articles contact = e.Item as Articles;
+            Articles article = e.Item as Articles;
 
-           Navigation.PushAsync(new ArticlesDetails(contact.id));
+           Navigation.PushAsync(new ArticlesDetails(article.id));
         }
 
 

@@ -29,13 +29,13 @@ namespace Milelin
                     var response = await client.GetAsync("http://www.articles.example/book_app/getArtByID.php?pid=" + id);
                     response.EnsureSuccessStatusCode();
                     string result = await response.Content.ReadAsStringAsync();
-                    detailslist artclelist = new detailslist();
+                    detailslist articleDetails = new detailslist();
                     if (!result.Equals(""))
                     {
-                        artclelist = Newtonsoft.Json.JsonConvert.DeserializeObject<detailslist>(result);
+                        articleDetails = Newtonsoft.Json.JsonConvert.DeserializeObject<detailslist>(result);
                     }
 
-                    hcontent.Text = artclelist.details?.FirstOrDefault()?.content;
+                    hcontent.Text = articleDetails.details?.FirstOrDefault()?.content;
                 }
                 catch (Exception ex)
                 {
