@@ -34,25 +34,19 @@ namespace Milelin
                 // card. For example, items 1 and 2 form the first row and items 3 and 4 the
                 // second.
                 int listcount = 1;
-                data data = new data();
-                data data1 = new data();
-                foreach (var tdata in tdata.totaldata.data)
+                data left = new data();
+                foreach (var item in tdata.totaldata.data)
                 {
                     if (listcount % 2 == 0)
                     {
-                        data1 = tdata;
-                        
-
                         // A row is added when its right-hand item arrives, so each row pairs the
                         // held left item with the current one.
-                        DataPair Dp = new DataPair(data,data1);
-
-                        show_Data.Section.Add(Dp);
+                        show_Data.Section.Add(new DataPair(left, item));
 
                     }
                     else
                     {
-                        data = tdata;
+                        left = item;
                         
                     }
                     listcount++;
@@ -60,7 +54,7 @@ namespace Milelin
                 // A last left item with no right-hand item gets a row of its own.
                 if (listcount % 2 == 0)
                 {
-                    show_Data.Section.Add(new DataPair(data, null));
+                    show_Data.Section.Add(new DataPair(left, null));
                 }
             BindingContext = show_Data;
             // The indicator shares the grid with the list and is hidden only once the rows are
@@ -69,15 +63,15 @@ namespace Milelin
         }
         public void ItemClicked(object sender, EventArgs e)
         {
-            var artical = (sender as ImageButton).CommandParameter.ToString();
+            var postid = (sender as ImageButton).CommandParameter.ToString();
 
-            Navigation.PushAsync( new ArticalesPage(artical));
+            Navigation.PushAsync( new ArticalesPage(postid));
         }
         public void ItemClicked1(object sender, EventArgs e)
         {
-            var artical = (sender as ImageButton).CommandParameter.ToString();
+            var postid = (sender as ImageButton).CommandParameter.ToString();
 
-            Navigation.PushAsync(new ArticalesPage(artical));
+            Navigation.PushAsync(new ArticalesPage(postid));
         }
         public void listviewContacts_ItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
